@@ -667,8 +667,9 @@ namespace FlashCalc
 							break;
 						case DialogResult.No:
 							// Closing here still raises Closed, so WriteParameter saves the
-							// unchanged serial and check code.
-							Close();
+							// unchanged serial and check code. It is posted, because Mono fails
+							// on a form closed while it is still being shown.
+							BeginInvoke(new MethodInvoker(Close));
 							return;
 						default:
 							break;
@@ -785,6 +786,24 @@ namespace FlashCalc
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// Draws one bead centred at the field point (x, y) as a rhombus FrameWidth wide and
+		/// BeadHeight high, both multiplied by scale.
+		/// </summary>
+		private void DrawBead(double x, double y, double scale, Color color)
+		{
+			Graphics G = Graphics.FromImage(bmp);
+			G.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+			Brush SolidBrush = new SolidBrush(color);
+
+			PointF[] P = new PointF[4];
+			P[0] = new PointF(TI.ToX(x - FrameWidth * 0.5 * scale), TI.ToY(y));
+			P[1] = new PointF(TI.ToX(x), TI.ToY(y + BeadHeight * 0.5 * scale));
+			P[2] = new PointF(TI.ToX(x + FrameWidth * 0.5 * scale), TI.ToY(y));
+			P[3] = new PointF(TI.ToX(x), TI.ToY(y - BeadHeight * 0.5 * scale));
+			G.FillPolygon(SolidBrush, P);
 		}
 
 		private void DrawClear()
