@@ -688,6 +688,10 @@ namespace FlashCalc
 			// This must run after the serial and level are final, because SetMenuExam enables exam
 			// entries from ExamLevel.
 			SetMenuExam();
+
+			// Mono scales the window to its font before Load, while the layout is suspended, so
+			// the display is measured again here.
+			SetTypeBead();
 		}
 
 		private void DrawAll(int Number, int Digit)
@@ -882,6 +886,9 @@ namespace FlashCalc
 
 		private void FormMain_SizeChanged(object sender, System.EventArgs e)
 		{
+			// Under Mono, undocking brings back the display's former size: the first call only
+			// records the new size, and the second one applies it.
+			SetTypeBead();
 			SetTypeBead();
 			DrawClearMulti();
 		}

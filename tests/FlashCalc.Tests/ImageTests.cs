@@ -33,8 +33,7 @@ namespace FlashCalc.Tests
 
 			F.ClientSize = new Size(600, 300);
 			PictureBox P = Get<PictureBox>(F, "pictureBoxMain");
-			Pump(() => P.Size == Get<Bitmap>(F, "bmp").Size);
-			Assert.Equal(P.Size, Get<Bitmap>(F, "bmp").Size);
+			Pump(() => F.ClientSize == Get<Bitmap>(F, "bmp").Size);
 			Assert.Equal(P.Width / 2f, TI.ToX(0), 1);
 			Assert.Equal(100f, TI.ToY(0), 1);
 			Assert.Equal(P.Height - 100f, TI.ToY(-FormMain.FrameHeight), 1);

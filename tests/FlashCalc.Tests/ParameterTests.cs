@@ -15,6 +15,7 @@ namespace FlashCalc.Tests
 			FormMain F = Start();
 			Set(F, "FlashDigit", 4);
 			Set(F, "FlashRow", 7);
+			Set(F, "TypeBead", 1);
 			Set(F, "ExamLevel", 24);
 			Set(F, "CheckCode", F.ModPower((Get<ulong>(F, "SerialNumber") << 5) + 24, 2639012070, 4226668037));
 			Get<Label>(F, "labelNumber").ForeColor = Color.Yellow;
@@ -30,6 +31,7 @@ namespace FlashCalc.Tests
 			G.Show();
 			Assert.Equal(4, Get<int>(G, "FlashDigit"));
 			Assert.Equal(7, Get<int>(G, "FlashRow"));
+			Assert.Equal(G.ClientSize, Get<Bitmap>(G, "bmp").Size);
 			Assert.Equal(24, Get<int>(G, "ExamLevel"));
 			Assert.Equal(Serial, Get<ulong>(G, "SerialNumber"));
 			Assert.Equal(Color.Yellow.ToArgb(), Get<Label>(G, "labelNumber").ForeColor.ToArgb());
