@@ -17,7 +17,7 @@ namespace FlashCalc
 
 		private uint[] mt = new uint[N];
 
-		private int mti = N + 1;
+		private int mti = N;
 
 		public void Sgenrand(uint seed)
 		{
@@ -39,11 +39,6 @@ namespace FlashCalc
 
 			if (mti >= N)
 			{
-				if (mti == N + 1)
-				{
-					Sgenrand(5489);
-				}
-
 				for (k = 0; k < N; k++)
 				{
 					y = (mt[k] & UPPER_MASK) | (mt[(k + 1) % N] & LOWER_MASK);

@@ -17,7 +17,7 @@ namespace FlashCalc.Tests
 			Set(F, "FlashRow", 7);
 			Set(F, "TypeBead", 1);
 			Set(F, "ExamLevel", 24);
-			Set(F, "CheckCode", F.ModPower((Get<ulong>(F, "SerialNumber") << 5) + 24, 2639012070, 4226668037));
+			Set(F, "CheckCode", Code(F, 24));
 			Get<Label>(F, "labelNumber").ForeColor = Color.Yellow;
 			ulong Serial = Get<ulong>(F, "SerialNumber");
 			Click(F, "menuItemExit_Click");
@@ -51,6 +51,11 @@ namespace FlashCalc.Tests
 			F.Close();
 		}
 
+		private static ulong Code(FormMain F, int level)
+		{
+			return F.ModPower((Get<ulong>(F, "SerialNumber") << 5) + (ulong)level, Get<ulong>(F, "KEY_B"), Get<ulong>(F, "KEY_N"));
+		}
+
 		private static FormMain StartWithBrokenCheckCode(DialogResult reply)
 		{
 			FormMain F = Start();
@@ -73,7 +78,7 @@ namespace FlashCalc.Tests
 		{
 			FormMain G = StartWithBrokenCheckCode(DialogResult.Yes);
 			Assert.Equal(31, Get<int>(G, "ExamLevel"));
-			Assert.Equal(G.ModPower((Get<ulong>(G, "SerialNumber") << 5) + 31, 2639012070, 4226668037), Get<ulong>(G, "CheckCode"));
+			Assert.Equal(Code(G, 31), Get<ulong>(G, "CheckCode"));
 			Assert.True(G.Visible);
 			G.Close();
 		}
