@@ -710,11 +710,15 @@ namespace FlashCalc
 
 			if (pictureBoxMain.Width <= 0)
 			{
+				SolidBrush.Dispose();
+				G.Dispose();
 				return;
 			}
 
 			if (pictureBoxMain.Height <= 0)
 			{
+				SolidBrush.Dispose();
+				G.Dispose();
 				return;
 			}
 
@@ -790,6 +794,8 @@ namespace FlashCalc
 					}
 				}
 			}
+			SolidBrush.Dispose();
+			G.Dispose();
 		}
 
 		/// <summary>
@@ -808,12 +814,15 @@ namespace FlashCalc
 			P[2] = new PointF(TI.ToX(x + FrameWidth * 0.5 * scale), TI.ToY(y));
 			P[3] = new PointF(TI.ToX(x), TI.ToY(y - BeadHeight * 0.5 * scale));
 			G.FillPolygon(SolidBrush, P);
+			SolidBrush.Dispose();
+			G.Dispose();
 		}
 
 		private void DrawClear()
 		{
 			Graphics G = Graphics.FromImage(bmp);
 			G.Clear(labelNumber.BackColor);
+			G.Dispose();
 		}
 
 		private void DrawClearMulti()
@@ -863,8 +872,8 @@ namespace FlashCalc
 						case 1:
 							DrawClear();
 							// The digit count comes from Log10. For example, 1234 gives 3.09,
-							// truncated to 3, plus 1, which is 4 rods.
-							DrawAll(FlashAnswer, (int)(Math.Log10(FlashAnswer)) + 1);
+							// truncated to 3, plus 1, which is 4 rods. A sum of 0 takes 1 rod.
+							DrawAll(FlashAnswer, (int)(Math.Log10(Math.Max(FlashAnswer, 1))) + 1);
 							pictureBoxMain.Refresh();
 							break;
 					}
@@ -926,7 +935,9 @@ namespace FlashCalc
 					// The field spans the frames of FlashDigit rods around x = 0 and FrameHeight
 					// downwards. The bitmap is then recreated to the new size.
 					TI.CalcField(FrameWidth * FlashDigit * 0.5, 0, -FrameWidth * FlashDigit * 0.5, -FrameHeight);
+					Bitmap bmpOld = bmp;
 					bmp = new Bitmap(pictureBoxMain.Width, pictureBoxMain.Height);
+					bmpOld.Dispose();
 					break;
 			}
 		}
@@ -936,6 +947,7 @@ namespace FlashCalc
 			// The font size follows the label height, with a floor of 6. For example, 545 * 0.35
 			// gives 190.
 			int fontsize = (int)(labelNumber.Height * FontScale);
+			Font fontOld = labelNumber.Font;
 			if (fontsize < 6)
 			{
 				fontsize = 6;
@@ -955,6 +967,12 @@ namespace FlashCalc
 			if (!IsFontBold && !IsFontItalic)
 			{
 				labelNumber.Font = new Font(FontName, fontsize);
+			}
+			// The label keeps its font when the new one equals it, so the former font is released
+			// only when it was replaced.
+			if (labelNumber.Font != fontOld)
+			{
+				fontOld.Dispose();
 			}
 		}
 
@@ -1323,6 +1341,7 @@ namespace FlashCalc
 			menuItemRunModeE.Checked = true;
 			menuItemRunModeL.Checked = false;
 			menuItemRunExam.Enabled = true;
+			timer1.Enabled = false;
 			timer2.Enabled = false;
 			timer3.Enabled = false;
 
@@ -1336,6 +1355,7 @@ namespace FlashCalc
 			menuItemRunModeE.Checked = false;
 			menuItemRunModeL.Checked = true;
 			menuItemRunExam.Enabled = false;
+			timer1.Enabled = false;
 			timer2.Enabled = false;
 			timer3.Enabled = false;
 

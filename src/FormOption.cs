@@ -257,6 +257,7 @@ namespace FlashCalc
 			this.radioButtonImage.Name = "radioButtonImage";
 			this.radioButtonImage.TabIndex = 1;
 			this.radioButtonImage.Text = "Image";
+			this.radioButtonImage.CheckedChanged += new System.EventHandler(this.radioButtonText_CheckedChanged);
 			// 
 			// radioButtonText
 			// 
@@ -489,9 +490,8 @@ namespace FlashCalc
 		// RadioButton
 		private void radioButtonText_CheckedChanged(object sender, System.EventArgs e)
 		{
-			// Only radioButtonText raises this event. It fires both when that button is checked
-			// and when it is unchecked, so the Image branch below also runs on switching to Image.
-			// If neither button is checked, no control changes state.
+			// Both buttons raise this event, so a change of either one, also the first check on a
+			// fresh form, sets the controls. If neither button is checked, no control changes state.
 			if( radioButtonText.Checked==true ){
 				buttonFont.Enabled=true;
 				labelFontScale.Enabled=true;

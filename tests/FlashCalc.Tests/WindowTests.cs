@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -15,6 +16,10 @@ namespace FlashCalc.Tests
 			Click(F, "menuItemRunModeL_Click");
 			Key(F, "12x\b3\r");
 			Assert.Equal("123", L.Text);
+			// A resize gives the text a font of the new size and releases the former one.
+			Font Old = L.Font;
+			F.ClientSize = new Size(600, 300);
+			Assert.Throws<ArgumentException>(() => Old.GetHeight());
 
 			Options(F, O => O.TypeBead = 1);
 			Key(F, "4a\r");
@@ -38,10 +43,12 @@ namespace FlashCalc.Tests
 			Assert.Equal(1, Get<int>(F, "TypeBead"));
 			Assert.True(Get<PictureBox>(F, "pictureBoxMain").Visible);
 
-			using (Answer(D => { ((FormOption)D).Row = 9; ((FormOption)D).TypeBead = 0; D.CancelButton.PerformClick(); }))
+			bool FontEnabled = true;
+			using (Answer(D => { FontEnabled = Get<Button>(D, "buttonFont").Enabled; ((FormOption)D).Row = 9; ((FormOption)D).TypeBead = 0; D.CancelButton.PerformClick(); }))
 			{
 				Click(F, "menuItemOption_Click");
 			}
+			Assert.False(FontEnabled);
 			Assert.Equal(3, Get<int>(F, "FlashRow"));
 			Assert.Equal(1, Get<int>(F, "TypeBead"));
 			F.Close();
