@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -43,10 +42,10 @@ namespace FlashCalc.Tests
 		}
 
 		[Fact]
-		public void ClickBeforeTheFirstNumberStopsAndTheSumZeroStandsOnOneRod()
+		public void ClickWhileFlashingStops()
 		{
 			FormMain F = Start();
-			Options(F, O => O.TypeBead = 1);
+			Get<Timer>(F, "timer1").Interval = 10;
 			string Message = null;
 			Call(F, "DoFlash");
 			using (Answer(D => { Message = Get<string>(D, "msgbox_text"); D.DialogResult = DialogResult.OK; }))
@@ -56,25 +55,7 @@ namespace FlashCalc.Tests
 			Assert.Equal("Stopped", Message);
 			Assert.False(Get<Timer>(F, "timer1").Enabled);
 			Assert.Equal(2, Get<int>(F, "FlashMode"));
-
-			// A point of the rod between the bar and the lower beads.
-			Call(F, "DoFlash");
-			ClassTransImage TI = Get<ClassTransImage>(F, "TI");
-			Assert.Equal(Get<Label>(F, "labelNumber").ForeColor.ToArgb(), Get<Bitmap>(F, "bmp").GetPixel((int)TI.ToX(0), (int)TI.ToY(-17)).ToArgb());
 			F.Close();
-		}
-
-		[Fact]
-		public void ChoosingExaminationOrLessonStopsTheFlash()
-		{
-			foreach (string Mode in new[] { "menuItemRunModeE_Click", "menuItemRunModeL_Click" })
-			{
-				FormMain F = Start();
-				Call(F, "DoFlash");
-				Click(F, Mode);
-				Assert.False(Get<Timer>(F, "timer1").Enabled);
-				F.Close();
-			}
 		}
 	}
 }

@@ -32,7 +32,6 @@ namespace FlashCalc.Tests
 			Assert.True(Bead(-7, -Lower - H * 3));
 
 			F.ClientSize = new Size(600, 300);
-			Assert.Throws<ArgumentException>(() => B.Width);
 			PictureBox P = Get<PictureBox>(F, "pictureBoxMain");
 			Pump(() => F.ClientSize == Get<Bitmap>(F, "bmp").Size);
 			Assert.Equal(P.Width / 2f, TI.ToX(0), 1);

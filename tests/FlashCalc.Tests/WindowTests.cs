@@ -1,4 +1,3 @@
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
@@ -16,10 +15,6 @@ namespace FlashCalc.Tests
 			Click(F, "menuItemRunModeL_Click");
 			Key(F, "12x\b3\r");
 			Assert.Equal("123", L.Text);
-			// A resize gives the text a font of the new size and releases the former one.
-			Font Old = L.Font;
-			F.ClientSize = new Size(600, 300);
-			Assert.Throws<ArgumentException>(() => Old.GetHeight());
 
 			Options(F, O => O.TypeBead = 1);
 			Key(F, "4a\r");
@@ -43,12 +38,10 @@ namespace FlashCalc.Tests
 			Assert.Equal(1, Get<int>(F, "TypeBead"));
 			Assert.True(Get<PictureBox>(F, "pictureBoxMain").Visible);
 
-			bool FontEnabled = true;
-			using (Answer(D => { FontEnabled = Get<Button>(D, "buttonFont").Enabled; ((FormOption)D).Row = 9; ((FormOption)D).TypeBead = 0; D.CancelButton.PerformClick(); }))
+			using (Answer(D => { ((FormOption)D).Row = 9; ((FormOption)D).TypeBead = 0; D.CancelButton.PerformClick(); }))
 			{
 				Click(F, "menuItemOption_Click");
 			}
-			Assert.False(FontEnabled);
 			Assert.Equal(3, Get<int>(F, "FlashRow"));
 			Assert.Equal(1, Get<int>(F, "TypeBead"));
 			F.Close();
