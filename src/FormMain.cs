@@ -954,7 +954,7 @@ namespace FlashCalc
 			}
 			if (IsFontBold && IsFontItalic)
 			{
-				labelNumber.Font = new Font(FontName, fontsize, (FontStyle)(FontStyle.Bold | FontStyle.Italic));
+				labelNumber.Font = new Font(FontName, fontsize, FontStyle.Bold | FontStyle.Italic);
 			}
 			if (!IsFontBold && IsFontItalic)
 			{
