@@ -1367,7 +1367,7 @@ namespace FlashCalc
 		private void menuItemFileStatus_Click(object sender, System.EventArgs e)
 		{
 			FormExamStatus FES = new FormExamStatus(ExamLevel, SerialNumber, CheckCode);
-			DialogResult DR = FES.ShowDialog();
+			FES.ShowDialog();
 		}
 
 		/// <summary>
@@ -1555,7 +1555,7 @@ namespace FlashCalc
 				else
 				{
 					FormExamResult FER = new FormExamResult(Exam, CountCorrect >= 8);
-					DR = FER.ShowDialog();
+					FER.ShowDialog();
 					// Passing needs at least 8 of 10 correct. The level only moves down, so
 					// passing an easier exam again never lowers progress.
 					if (CountCorrect >= 8 && ExamChallengeLevel < ExamLevel)
