@@ -546,7 +546,7 @@ namespace FlashCalc
 				try
 				{
 					iTmp=int.Parse(textBoxRow.Text);
-				}catch(Exception exc){}
+				}catch(Exception){}
 				if( iTmp<1 ){ iTmp=1; }
 				return iTmp;
 			}
@@ -567,7 +567,7 @@ namespace FlashCalc
 				try
 				{
 					iTmp=int.Parse(textBoxInterval.Text);
-				}catch(Exception exc){}
+				}catch(Exception){}
 				if( iTmp<1 ){ iTmp=1; }
 				return iTmp;
 			}
@@ -698,7 +698,7 @@ namespace FlashCalc
 				try
 				{
 					dbTmp=double.Parse(textBoxFontScale.Text);
-				}catch(Exception exc){}
+				}catch(Exception){}
 				return dbTmp;
 			}
 			set
@@ -725,8 +725,7 @@ namespace FlashCalc
 			}
 			set
 			{
-				int iTmp=value;
-				switch(iTmp){
+				switch(value){
 					case 0: radioButtonText.Checked=true; break;
 					case 1: radioButtonImage.Checked=true; break;
 				}
@@ -754,8 +753,7 @@ namespace FlashCalc
 			}
 			set
 			{
-				int iTmp=value;
-				switch( iTmp )
+				switch( value )
 				{
 					case 0: radioButtonEffectiveNone.Checked=true; break;
 					case 1: radioButtonEffectiveSolid.Checked=true; break;
@@ -785,8 +783,7 @@ namespace FlashCalc
 			}
 			set
 			{
-				int iTmp=value;
-				switch( iTmp )
+				switch( value )
 				{
 					case 0: radioButtonInvalidNone.Checked=true; break;
 					case 1: radioButtonInvalidSolid.Checked=true; break;
