@@ -182,7 +182,7 @@ namespace FlashCalc
 
 		private System.Windows.Forms.MenuItem menuItemLevel9K;
 
-		private System.Windows.Forms.MenuItem menuItemlevel10K;
+		private System.Windows.Forms.MenuItem menuItemLevel10K;
 
 		private System.Windows.Forms.MenuItem menuItemRunModeE;
 
@@ -286,7 +286,7 @@ namespace FlashCalc
 			this.menuItemRunModeL = new System.Windows.Forms.MenuItem();
 			this.menuItem1 = new System.Windows.Forms.MenuItem();
 			this.menuItemRunExam = new System.Windows.Forms.MenuItem();
-			this.menuItemlevel10K = new System.Windows.Forms.MenuItem();
+			this.menuItemLevel10K = new System.Windows.Forms.MenuItem();
 			this.menuItemLevel9K = new System.Windows.Forms.MenuItem();
 			this.menuItemLevel8K = new System.Windows.Forms.MenuItem();
 			this.menuItemLevel7K = new System.Windows.Forms.MenuItem();
@@ -425,7 +425,7 @@ namespace FlashCalc
 			this.menuItemRunExam.Enabled = false;
 			this.menuItemRunExam.Index = 2;
 			this.menuItemRunExam.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-            this.menuItemlevel10K,
+            this.menuItemLevel10K,
             this.menuItemLevel9K,
             this.menuItemLevel8K,
             this.menuItemLevel7K,
@@ -447,11 +447,11 @@ namespace FlashCalc
             this.menuItemLevel10D});
 			this.menuItemRunExam.Text = "&Examination";
 			// 
-			// menuItemlevel10K
+			// menuItemLevel10K
 			// 
-			this.menuItemlevel10K.Index = 0;
-			this.menuItemlevel10K.Text = "10th kyu";
-			this.menuItemlevel10K.Click += new System.EventHandler(this.menuItemlevel10K_Click);
+			this.menuItemLevel10K.Index = 0;
+			this.menuItemLevel10K.Text = "10th kyu";
+			this.menuItemLevel10K.Click += new System.EventHandler(this.menuItemLevel10K_Click);
 			// 
 			// menuItemLevel9K
 			// 
@@ -1624,7 +1624,7 @@ namespace FlashCalc
 			}
 		}
 
-		private void menuItemlevel10K_Click(object sender, System.EventArgs e)
+		private void menuItemLevel10K_Click(object sender, System.EventArgs e)
 		{
 			timer2.Enabled = false;
 			timer3.Enabled = false;

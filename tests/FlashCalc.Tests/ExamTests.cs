@@ -38,7 +38,7 @@ namespace FlashCalc.Tests
 				D.AcceptButton.PerformClick();
 			}))
 			{
-				Click(F, "menuItemlevel10K_Click");
+				Click(F, "menuItemLevel10K_Click");
 				Pump(() => Result != null || !Get<Timer>(F, "timer2").Enabled && !Get<Timer>(F, "timer3").Enabled);
 			}
 		}
